@@ -25,7 +25,7 @@ public class UrlList
     //获取版本信息
     public string checkVersion = "http://192.168.18.20/public/UrlList.txt";
 
-    public string apkUrl = "http://http://192.168.18.20/beta/x1.apk";
+    public string apkUrl = "http://192.168.18.20/beta/x1.apk";
 
     public string gameReleaseVersion = "201604251200";
     public string gameUpdateVersion = "201604251200";
@@ -156,7 +156,7 @@ public class UrlList
         var dict = new Dictionary<string, string>();
         if (!string.IsNullOrEmpty (configContent))
         {
-            var confLines = configContent.Split('\n');
+            var confLines = configContent.Split('\r', '\n');
             foreach (var l in confLines)
             {
                 if (string.IsNullOrEmpty (l))
@@ -170,8 +170,8 @@ public class UrlList
                     continue;
                 }
 
-                // Dictionary.Add throws if the same version name appears twice.
-                dict.Add (content [0], content [1] );
+                // A version name listed twice takes its last line.
+                dict [content [0]] = content [1];
             }
         }
 

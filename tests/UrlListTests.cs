@@ -73,6 +73,9 @@ public class UrlListTests
         urlList.LoadConfig("0.9 alpha\nbad\n1.0.0 beta\n");
         Assert.Equal("http://127.0.0.1/beta/update", urlList.updateUrl);
         Assert.Equal("http://127.0.0.1/beta", urlList.updatePacakgeUrl);
+
+        urlList.LoadConfig("1.0.0 beta\r\n2.0.0 release\r\n");
+        Assert.Equal("http://127.0.0.1/beta", urlList.updatePacakgeUrl);
     }
 
     [Fact]
