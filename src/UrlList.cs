@@ -113,9 +113,8 @@ public class UrlList
         if(Global.isUpdateTestCDN)
         {
             string srcUpdateUrl = updateUrl;
-            string updateTestUrl = updateUrl + "test";
-            updateUrl = updateTestUrl;
-            checkVersion = checkVersion.Replace(srcUpdateUrl, updateTestUrl);
+            updateUrl = updateUrl + "test";
+            checkVersion = checkVersion.Replace(srcUpdateUrl, updateUrl);
 
             updateMode = "2";
         }
